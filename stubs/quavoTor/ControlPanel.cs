@@ -1,4 +1,4 @@
-// Stand-in for the Control Panel program: its window, and the plug-ins named on the command line.
+// Stand-in for the Control Panel program.
 using System;
 using System.Reflection;
 using System.Windows.Forms;
@@ -23,7 +23,7 @@ namespace quavoTor
             {
                 foreach (Type type in Assembly.LoadFrom(path).GetExportedTypes())
                 {
-                    if (type.IsAbstract || !type.IsSubclassOf(typeof(Plugin.Internal)))
+                    if (!type.IsSubclassOf(typeof(Plugin.Internal)))
                         continue;
                     Plugin.Internal plugin = (Plugin.Internal)Activator.CreateInstance(type, path, window, tabs);
                     Console.WriteLine("{0} {1}: {2}", plugin.ID, plugin.Version, plugin.Description);

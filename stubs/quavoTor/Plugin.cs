@@ -5,9 +5,7 @@ namespace quavoTor.SDK
 {
     public static class Plugin
     {
-        /// <summary>
-        /// Base class of the plug-ins that the Control Panel creates.
-        /// </summary>
+        // Base class of the plug-ins that the Control Panel creates.
         public abstract class Internal
         {
             protected Internal(string path, Form owner, TabControl tabs)
