@@ -82,12 +82,12 @@ namespace quavoTor.Plugins.WebCredits
         /// </summary>
         private void _wBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
-            // If the web browser was not created, don't bother at all.
-            if (_wBrowser == null)
+            // If the web browser was not created or is already shown, don't bother at all.
+            if (_wBrowser == null || _wBrowser.Parent != null)
                 return;
 
             // If the web credits page contains "HTTP Error 404" display nothing.
-            if (_wBrowser.Document.Body.InnerHtml.Contains("HTTP Error 404"))
+            if (_wBrowser.Document == null || _wBrowser.Document.Body == null || _wBrowser.Document.Body.InnerHtml.Contains("HTTP Error 404"))
                 return;
 
             // Create a new tab page.
